@@ -7,24 +7,23 @@ namespace BLL
     public class Negocio
     {
         public List<Usuario> ObtenerTodosLosUsuarios()
-            => DAL.UsuarioDAL.ObtenerTodosLosUsuarios();
+            => new Dato().ObtenerUsuarios();
         public bool AgregarUsuario(Usuario nuevoUsuario)
-            => DAL.UsuarioDAL.AgregarUsuario(nuevoUsuario);
+            => new Dato().InsertarUsuarioConectado(nuevoUsuario);
         public bool ModificarUsuario(Usuario usuario)
-            => DAL.UsuarioDAL.ModificarUsuario(usuario);
+            => new Dato().ActualizarUsuarioConectado(usuario);
         public bool BorrarUsuario(int id)
-            => DAL.UsuarioDAL.BorrarUsuario(id);
+            => new Dato().EliminarUsuarioConectado(id);
         /// <summary>
-        /// Uses UsuarioMySqlDAL rather than UsuarioDAL, so the offline data set and its write-back
-        /// go through a different data class than the connected methods above.
+        /// Reads the users into an offline data set, table "Usuarios", through Dato.
         /// </summary>
         public DataSet ObtenerUsuariosDesconectado()
-            => DAL.UsuarioMySqlDAL.ObtenerUsuarios();
+            => new Dato().ObtenerUsuariosDesconectado();
         /// <summary>
-        /// Writes one Usuario back through UsuarioMySqlDAL.
+        /// Writes one Usuario back through Dato.
         /// </summary>
         public bool ActualizacionBDdesconectado(Usuario usuario)
-            => DAL.UsuarioMySqlDAL.ActualizacionBDdesconectado(usuario);
+            => new Dato().ActualizarUsuarioDesconectado(usuario);
 
     }
 }
