@@ -16,7 +16,7 @@ namespace Example
             Console.WriteLine("ObtenerTodosLosUsuarios:");
             foreach (Usuario usuario in negocio.ObtenerTodosLosUsuarios())
             {
-                Console.WriteLine($"  {usuario.Nombre} {usuario.Apellido} {usuario.Usuario1} {usuario.Pwd}");
+                Console.WriteLine($"  {usuario.Id} {usuario.Nombre} {usuario.Apellido} {usuario.Usuario1} {usuario.Pwd}");
             }
 
             Console.WriteLine("ObtenerUsuariosDesconectado:");

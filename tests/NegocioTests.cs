@@ -28,7 +28,7 @@ namespace Tests
         public void AgregarUsuario_VuelveEnObtenerTodosLosUsuarios()
         {
             Usuario usuario = Agregar();
-            Assert.Single(negocio.ObtenerTodosLosUsuarios(), u => u.Usuario1 == usuario.Usuario1
+            Assert.Single(negocio.ObtenerTodosLosUsuarios(), u => u.Id == usuario.Id && u.Usuario1 == usuario.Usuario1
                 && u.Nombre == "Ana" && u.Apellido == "Muñoz" && u.Pwd == "Contraseña1");
         }
 

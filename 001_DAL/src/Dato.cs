@@ -10,7 +10,7 @@ namespace DAL
         public List<Usuario> ObtenerUsuarios()
         {
             List<Usuario> listUsuario = new List<Usuario>();
-            string cmdText = "SELECT NOMBRE, APELLIDO, USUARIO, PWD FROM USUARIO";
+            string cmdText = "SELECT IDUsuario, NOMBRE, APELLIDO, USUARIO, PWD FROM USUARIO";
             var conn = Conexion.ConfigurarConexion();
             using (DbConnection conexion = conn.CreateConnection())
             {
@@ -24,6 +24,7 @@ namespace DAL
                 {
                     Usuario user = new Usuario()
                     {
+                        Id = (int)reader["IDUsuario"],
                         Nombre = (string)reader["NOMBRE"],
                         Apellido = (string)reader["APELLIDO"],
                         Usuario1 = (string)reader["USUARIO"],
